@@ -328,9 +328,8 @@ public class Analytics
 				// Facebook gets the package name as a parameter with value 1.
 				FB.LogAppEvent("fb_mobile_click_cross_promotion", 1, eventValues);
 			}
-			// Firebase gets the literal text "package_name" as the parameter name and 1 as its
-			// value, so the clicked package is not in the Firebase event.
-			FirebaseAnalytics.LogEvent("mobile_click_cross_promotion", "package_name", 1);
+			// Firebase gets the clicked package's name as the "package_name" parameter.
+			FirebaseAnalytics.LogEvent("mobile_click_cross_promotion", "package_name", package_name);
 		}
 	}
 	public static void LogRate()

@@ -94,7 +94,7 @@ public class ShopDataController : ScriptableObject
         {
             if (listChapterCampaign[i].IsContainThisLvl(idLvl))
             {
-                
+                return listChapterCampaign[i].GetLvlById(idLvl);
             }
         }
         return null;

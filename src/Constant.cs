@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Constant
+{
+    public delegate void MethodInt(int value);
+}

@@ -1,0 +1,4 @@
+// Imported by GameOverController; nothing in it is used.
+namespace ObmeLin.Config
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Equipment asset.
+/// </summary>
+public class ShopDataItem : AbstractItemShop
+{
+}
