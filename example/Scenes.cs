@@ -14,29 +14,31 @@ public static class Scenes
     public const string First = "00 MainMenu";
     public const string Battle = "01 Battle";
 
-    static bool installed;
+    static bool installed, startObject;
 
-    /// <summary>Builds each scene when SceneManager loads it.</summary>
-    public static void Install()
+    /// <summary>Builds each scene when SceneManager loads it; withStart puts the start object in the first scene.</summary>
+    public static void Install(bool withStart = true)
     {
+        startObject = withStart;
         if (installed)
             return;
         installed = true;
         SceneManager.sceneLoaded += (scene, mode) =>
         {
             if (scene.name == First)
-                BuildFirst();
+                BuildFirst(startObject);
             else if (scene.name == Battle)
                 BuildBattle();
         };
     }
 
-    public static void BuildFirst()
+    public static void BuildFirst(bool withStart = true)
     {
         BuildProfile();
         BuildAudio();
         BuildShop();
-        Activate(new GameObject("GameStarter"), go => go.AddComponent<GameStarter>());
+        if (withStart)
+            Activate(new GameObject("GameStarter"), go => go.AddComponent<GameStarter>());
     }
 
     /// <summary>DataController with the player's profile beside it.</summary>
