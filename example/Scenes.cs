@@ -169,21 +169,23 @@ public static class Scenes
         return result;
     }
 
-    static GameObject Child(GameObject parent, string name, bool active = true)
+    /// <summary>A UI object under parent (a root when parent is null).</summary>
+    public static GameObject Child(GameObject parent, string name, bool active = true)
     {
         var go = new GameObject(name, typeof(RectTransform));
-        go.transform.SetParent(parent.transform, false);
+        if (parent != null)
+            go.transform.SetParent(parent.transform, false);
         go.SetActive(active);
         return go;
     }
 
-    static T Ui<T>(GameObject parent, string name) where T : Component
+    public static T Ui<T>(GameObject parent, string name) where T : Component
     {
         return Child(parent, name).AddComponent<T>();
     }
 
     /// <summary>Adds the component and sets its serialized fields, given as name, value pairs.</summary>
-    static T Add<T>(GameObject go, params object[] fields) where T : Component
+    public static T Add<T>(GameObject go, params object[] fields) where T : Component
     {
         T component = go.AddComponent<T>();
         for (int i = 0; i < fields.Length; i += 2)

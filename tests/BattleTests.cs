@@ -23,11 +23,6 @@ public class BattleTests
         return EventGamePlayManager.instance.gameObject;
     }
 
-    static T F<T>(object target, string field)
-    {
-        return TestKit.Field<T>(target, field);
-    }
-
     static GameOverView Win(GameObject root, int cards, bool allow)
     {
         ShopDataController data = DataController.Instance.shopdataController;
@@ -45,21 +40,21 @@ public class BattleTests
     public void J17_Win_panel_shows_reward_stars_ad_and_lose_board()
     {
         GameOverView view = Win(Battle(0), 2, false);
-        Assert.Equal("+ 120", F<Text>(view, "txtCoin").text);
-        Assert.Equal("+ 6", F<Text>(view, "txtExp").text);
-        Assert.False(F<Text>(view, "txtGem").gameObject.activeSelf);
-        Transform rewards = F<Transform>(view, "transElementParent");
-        Func<int, string, Sprite> icon = (i, image) => F<Image>(rewards.GetChild(i).GetComponent<RewardItemElement>(), image).sprite;
+        Assert.Equal("+ 120", TestKit.Field<Text>(view, "txtCoin").text);
+        Assert.Equal("+ 6", TestKit.Field<Text>(view, "txtExp").text);
+        Assert.False(TestKit.Field<Text>(view, "txtGem").gameObject.activeSelf);
+        Transform rewards = TestKit.Field<Transform>(view, "transElementParent");
+        Func<int, string, Sprite> icon = (i, image) => TestKit.Field<Image>(rewards.GetChild(i).GetComponent<RewardItemElement>(), image).sprite;
         DataResource art = DataController.Instance.dataResource;
         Assert.Equal(new[] { art.listAvatarHeroes[0], art.boarderCard, art.listAvatarItems[0], art.boarderItem }, new[] { icon(0, "imgAvatar"), icon(0, "imgBounder"), icon(1, "imgAvatar"), icon(1, "imgBounder") });
-        Assert.Equal(new[] { true, true, false }, Array.ConvertAll(F<GameObject[]>(view, "starListObject"), s => s.activeSelf));
-        Assert.False(F<Button>(view, "btnNext").interactable);
-        Assert.False(F<Button>(view, "btnNext").gameObject.activeSelf || F<Button>(view, "btnRestart").gameObject.activeSelf);
+        Assert.Equal(new[] { true, true, false }, Array.ConvertAll(TestKit.Field<GameObject[]>(view, "starListObject"), s => s.activeSelf));
+        Assert.False(TestKit.Field<Button>(view, "btnNext").interactable);
+        Assert.False(TestKit.Field<Button>(view, "btnNext").gameObject.activeSelf || TestKit.Field<Button>(view, "btnRestart").gameObject.activeSelf);
         Assert.Contains("[AdmobAds] ShowInterstitial", Host.Log);
 
         view.GetComponent<GameOverController>().OpenLosePanel();
-        Assert.True(F<GameObject>(view, "objLose").activeSelf);
-        Assert.False(F<GameObject>(view, "objWin").activeSelf);
+        Assert.True(TestKit.Field<GameObject>(view, "objLose").activeSelf);
+        Assert.False(TestKit.Field<GameObject>(view, "objWin").activeSelf);
     }
 
     [Fact]
@@ -72,7 +67,7 @@ public class BattleTests
             profile.SetQuantityItem(15, sceneAllows ? 1 : 0);
             GameOverView view = Win(root, 0, true);
             Assert.DoesNotContain("[AdmobAds] ShowInterstitial", Host.Log);
-            Assert.True(F<Button>(view, "btnNext").gameObject.activeSelf && F<Button>(view, "btnRestart").gameObject.activeSelf);
+            Assert.True(TestKit.Field<Button>(view, "btnNext").gameObject.activeSelf && TestKit.Field<Button>(view, "btnRestart").gameObject.activeSelf);
             Assert.False(TestKit.Find<UITutorialLevel0>(root).gameObject.activeSelf);
         }
     }
@@ -82,8 +77,8 @@ public class BattleTests
     {
         GameObject root = Battle(1);
         profile.SetQuantityItem(2, 6);
-        Func<string, Button> button = name => F<Button>(TestKit.Find<GameOverView>(EventGamePlayManager.instance.gameObject), name);
-        Func<bool> asked = () => F<GameObject>(PopUpManager.instance, "objExchangeStamina").activeSelf;
+        Func<string, Button> button = name => TestKit.Field<Button>(TestKit.Find<GameOverView>(EventGamePlayManager.instance.gameObject), name);
+        Func<bool> asked = () => TestKit.Field<GameObject>(PopUpManager.instance, "objExchangeStamina").activeSelf;
 
         button("btnNext").onClick.Invoke();
         Assert.True(asked());
@@ -152,7 +147,7 @@ public class BattleTests
         PauseManager pause = TestKit.Find<PauseManager>(root);
         pause.OpenPause();
         Assert.Equal(0f, Time.timeScale);
-        F<Button>(pause, "btnResume").onClick.Invoke();
+        TestKit.Field<Button>(pause, "btnResume").onClick.Invoke();
         Assert.Equal(1f, Time.timeScale);
 
         pause.OpenPause();
@@ -160,21 +155,21 @@ public class BattleTests
         Host.Step();
         Assert.Equal(1f, Time.timeScale);
 
-        F<Slider>(pause, "sldSFX").value = 0.3f;
-        F<Slider>(pause, "sldSound").value = 0.4f;
+        TestKit.Field<Slider>(pause, "sldSFX").value = 0.3f;
+        TestKit.Field<Slider>(pause, "sldSound").value = 0.4f;
         UnityEngine.Object.Destroy(AudioAssistant.instance.gameObject);
         Scenes.BuildAudio();
         Assert.Equal(0.4f, AudioAssistant.instance.musicVolume);
 
         pause.OpenPause();
-        F<Button>(pause, "btnRetry").onClick.Invoke();
+        TestKit.Field<Button>(pause, "btnRetry").onClick.Invoke();
         Assert.Equal(1f, Time.timeScale);
         Assert.Contains("[Audio] button 0.3", Host.Log);
         Assert.True(root == null);
 
         pause = TestKit.Find<PauseManager>(EventGamePlayManager.instance.gameObject);
         pause.OpenPause();
-        F<Button>(pause, "btnQuit").onClick.Invoke();
+        TestKit.Field<Button>(pause, "btnQuit").onClick.Invoke();
         Assert.Equal(DataConfig.HASH_ID_SCENE[SceneName.LOBBY_SCENE], SceneManager.GetActiveScene().name);
     }
 
@@ -182,7 +177,7 @@ public class BattleTests
     public void J21_Damage_numbers_show_rounded_in_colour_then_hide_and_reuse()
     {
         UIShowTakeHpController numbers = TestKit.Find<UIShowTakeHpController>(Battle(1));
-        var shown = F<List<ElementShowTakeHP>>(numbers, "listElementShowHP");
+        var shown = TestKit.Field<List<ElementShowTakeHP>>(numbers, "listElementShowHP");
         var hub = EventGamePlayManager.instance;
         var at = new Vector3(3, 4, 0);
         hub.sendShowTakeDamage(-12.6f, (TypeTakeDamgeColor)1, at);
@@ -221,12 +216,12 @@ public class BattleTests
     public void J23_Star_sound_by_sibling_and_reward_element_sorting_canvas()
     {
         GameObject root = Battle(1);
-        GameObject[] stars = F<GameObject[]>(TestKit.Find<GameOverView>(root), "starListObject");
+        GameObject[] stars = TestKit.Field<GameObject[]>(TestKit.Find<GameOverView>(root), "starListObject");
         stars[2].GetComponent<StarReaction>().DoSoundStar();
         stars[0].GetComponent<StarReaction>().DoSoundStar();
         Assert.Equal(new[] { "[Audio] star_ping_3 1", "[Audio] star_ping_1 1" }, Host.Log.FindAll(l => l.StartsWith("[Audio]")));
 
-        Canvas canvas = F<Transform>(Win(root, 1, true), "transElementParent").GetChild(0).GetComponent<Canvas>();
+        Canvas canvas = TestKit.Field<Transform>(Win(root, 1, true), "transElementParent").GetChild(0).GetComponent<Canvas>();
         Assert.True(canvas.overrideSorting);
         Assert.Equal("UI", canvas.sortingLayerName);
         Assert.Equal(5, canvas.sortingOrder);

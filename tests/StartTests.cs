@@ -29,19 +29,6 @@ public class StartTests : IDisposable
         Environment.SetEnvironmentVariable("http_proxy", up ? Server.Value : "http://127.0.0.1:1");
     }
 
-    static GameObject Child(GameObject parent, string name)
-    {
-        var go = new GameObject(name, typeof(RectTransform));
-        if (parent != null)
-            go.transform.SetParent(parent.transform, false);
-        return go;
-    }
-
-    static T Ui<T>(GameObject parent, string name) where T : Component
-    {
-        return Child(parent, name).AddComponent<T>();
-    }
-
     static byte[] Icon(AppInfoItem item)
     {
         return ((Texture2D)TestKit.Field<RawImage>(item, "Icon").texture).bytes;
@@ -49,10 +36,10 @@ public class StartTests : IDisposable
 
     static AppInfoItem Item(GameObject parent)
     {
-        GameObject go = Child(parent, "App");
+        GameObject go = Scenes.Child(parent, "App");
         AppInfoItem item = go.AddComponent<AppInfoItem>();
-        Host.Set(item, "Icon", Ui<RawImage>(go, "Icon"));
-        item.Name = Ui<Text>(go, "Name");
+        Host.Set(item, "Icon", Scenes.Ui<RawImage>(go, "Icon"));
+        item.Name = Scenes.Ui<Text>(go, "Name");
         return item;
     }
 
@@ -153,7 +140,7 @@ public class StartTests : IDisposable
     static IEnumerable<string> ShowPanel(string json)
     {
         DataManager.SetCachedAds(json);
-        GameObject root = Child(null, "MoreGames");
+        GameObject root = Scenes.Child(null, "MoreGames");
         root.SetActive(false);
         AppInfoItem[] slots = { Item(root), Item(root), Item(root) };
         Host.Set(root.AddComponent<MoreGamePanel>(), "listGames", slots);
@@ -217,20 +204,14 @@ public class StartTests : IDisposable
     {
         ProfileUserController profile = TestKit.Profile();
         InAppShop shop = Scenes.BuildShop();
-        GameObject go = Child(null, "GemItem");
+        GameObject go = Scenes.Child(null, "GemItem");
         go.SetActive(false);
-        GemItem item = go.AddComponent<GemItem>();
-        Image preview = Ui<Image>(go, "Preview");
-        Text description = Ui<Text>(go, "Description");
-        Text price = Ui<Text>(go, "Price");
-        Button buy = Ui<Button>(go, "Buy");
-        GameObject hot = Child(go, "Hot");
-        hot.SetActive(false);
-        Host.Set(item, "_PreviewImg", preview);
-        Host.Set(item, "DescriptionText", description);
-        Host.Set(item, "PriceText", price);
-        Host.Set(item, "BuyBtn", buy);
-        Host.Set(item, "hotObject", hot);
+        Image preview = Scenes.Ui<Image>(go, "Preview");
+        Text description = Scenes.Ui<Text>(go, "Description");
+        Text price = Scenes.Ui<Text>(go, "Price");
+        Button buy = Scenes.Ui<Button>(go, "Buy");
+        GameObject hot = Scenes.Child(go, "Hot", false);
+        GemItem item = Scenes.Add<GemItem>(go, "_PreviewImg", preview, "DescriptionText", description, "PriceText", price, "BuyBtn", buy, "hotObject", hot);
         go.SetActive(true);
 
         GemData offer = TestKit.Field<List<GemData>>(shop, "listGemData")[1];

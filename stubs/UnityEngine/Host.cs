@@ -109,7 +109,7 @@ namespace UnityEngine
             invokes.Clear();
             awoken.Clear();
             started.Clear();
-            PlayerPrefs.Clear();
+            PlayerPrefs.DeleteAll();
             if (Directory.Exists(Application.persistentDataPath))
                 Directory.Delete(Application.persistentDataPath, true);
             frame = 0;

@@ -95,11 +95,6 @@ namespace UnityEngine
         {
             File.WriteAllText(FilePath, JsonConvert.SerializeObject(Data));
         }
-
-        internal static void Clear()
-        {
-            store = new Store();
-        }
     }
 
     /// <summary>
@@ -110,10 +105,6 @@ namespace UnityEngine
     {
         public string error { get; }
         public byte[] bytes { get; }
-        public bool isDone
-        {
-            get { return true; }
-        }
 
         public WWW(string url)
         {

@@ -36,8 +36,6 @@ namespace UnityEngine
         public float y;
         public float z;
 
-        public static readonly Vector3 zero = new Vector3(0, 0, 0);
-
         public Vector3(float x, float y, float z = 0)
         {
             this.x = x;
@@ -53,11 +51,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", x, y, z);
         }
     }
 
@@ -102,16 +95,6 @@ namespace UnityEngine
         public static int Min(int a, int b)
         {
             return Math.Min(a, b);
-        }
-
-        public static float Clamp(float value, float min, float max)
-        {
-            return Math.Clamp(value, min, max);
-        }
-
-        public static int FloorToInt(float f)
-        {
-            return (int)Math.Floor(f);
         }
     }
 
