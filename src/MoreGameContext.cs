@@ -22,6 +22,7 @@ public class MoreGameContext
                 Processjson(www.text);
             }        
         }  
+        www.Dispose();
     }
     private static void Processjson(string jsonString)
     {       

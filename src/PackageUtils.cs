@@ -23,13 +23,12 @@ public class PackageUtils
     /// </summary>
     public static bool CheckInstalled(string package)
     {
-        // These JNI calls outside the try block still throw if they fail.
-        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject packageManager = activity.Call<AndroidJavaObject>("getPackageManager");
         AndroidJavaObject launchIntent = null;
         try
         {
+            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+            AndroidJavaObject packageManager = activity.Call<AndroidJavaObject>("getPackageManager");
             launchIntent = packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", package);
             return launchIntent != null;
         }

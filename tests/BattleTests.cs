@@ -205,8 +205,7 @@ public class BattleTests
         tut.SetActiveMaskALL(false);
         tut.SetActiveNPC(false);
         tut.SetActiveHand(false);
-        Assert.False(tut.objMaskWhite.activeSelf || tut.objNPC.activeSelf || tut.objHand.activeSelf);
-        Assert.True(tut.objMaskDark.activeSelf);
+        Assert.False(tut.objMaskDark.activeSelf || tut.objMaskWhite.activeSelf || tut.objNPC.activeSelf || tut.objHand.activeSelf);
 
         tut.btTutorial.onClick.Invoke();
         Assert.False(tut.gameObject.activeSelf);

@@ -41,7 +41,7 @@ namespace ObmeLin
 
         public void SetActiveMaskALL(bool isActive)
         {
-            // Only the white mask is switched; the dark mask is not touched here.
+            objMaskDark.SetActive(isActive);
             objMaskWhite.SetActive(isActive);
         }
 

@@ -141,6 +141,11 @@ namespace UnityEngine
         {
             get { return bytes == null ? null : new Texture2D { bytes = bytes }; }
         }
+
+        // The stand-in holds no native request; the response is read whole in the constructor.
+        public void Dispose()
+        {
+        }
     }
 
     public static class Resources
