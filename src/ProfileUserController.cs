@@ -29,17 +29,17 @@ public class ProfileUserController : SerializedMonoBehaviour
 
     private const string keyStamina = "StaminaRegenKey";
 
-    private int nx;
+    private int idUserValue;
 
     public int idUser
     {
         get
         {
-            return nx;
+            return idUserValue;
         }
         set
         {
-            nx = value;
+            idUserValue = value;
         }
     }
 
