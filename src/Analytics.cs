@@ -376,7 +376,7 @@ public class Analytics
 				paramter.Add("screen", screen);
 				// Facebook's own purchase call takes the amount and currency directly. The
 				// dictionary holds only extra parameters.
-				FB.LogPurchase((float)priceAmount, priceCurrency, paramter);
+				FB.LogPurchase(priceAmount, priceCurrency, paramter);
 			}
 			Parameter[] parameters = {
 				new Parameter ("af_content_id", packageName),

@@ -1,4 +1,3 @@
-using ObmeLin;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -79,7 +78,7 @@ namespace ObmeLin
         {
             currentMana = quantiy;
             // Fill is mana over the current cap: 7.5 of 10 gives 0.75.
-            imgFill.fillAmount = ((float)currentMana / (float)currentMaxMana);
+            imgFill.fillAmount = currentMana / currentMaxMana;
             txtCurrentManaShow.text = quantiy.ToString("F1") + " /" + currentMaxMana.ToString();
         }
         void UpdateCurrentMaxMana(int number, int levelCurrent)
