@@ -65,20 +65,17 @@ public class AppInfoItem : MonoBehaviour {
     /// </summary>
     public WWW getCachedWWW(string url)
     {
-        string url_for_filename = Application.persistentDataPath;
+        string file_path = Application.persistentDataPath;
         // The file name is the Base64 form of the URL with '/' replaced by '_', because '/' would
         // be read as a folder separator.
-        url_for_filename = url_for_filename + "/" + System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(url)).Replace('/', '_');
-        string file_path = url_for_filename;
+        file_path = file_path + "/" + System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(url)).Replace('/', '_');
 
         bool from_web = false;
         WWW www;
-        bool isFileExist = false;
-
-        isFileExist = File.Exists(url_for_filename);
+        bool isFileExist = File.Exists(file_path);
         if (isFileExist)
         {
-            System.DateTime lastUpdateTime = File.GetLastWriteTimeUtc(url_for_filename);
+            System.DateTime lastUpdateTime = File.GetLastWriteTimeUtc(file_path);
             System.DateTime todayTime = System.DateTime.UtcNow;
             double timeSpan = todayTime.Subtract(lastUpdateTime).TotalHours;
             // A cached icon older than 300 hours, about 12.5 days, is fetched again from the web.
@@ -87,8 +84,7 @@ public class AppInfoItem : MonoBehaviour {
         }
         if (isFileExist)
         {
-            string file_path2 = "file://" + file_path;
-            www = new WWW(file_path2);
+            www = new WWW("file://" + file_path);
         }
         else
         {
@@ -96,7 +92,7 @@ public class AppInfoItem : MonoBehaviour {
             www = new WWW(url);
         }
 
-        StartCoroutine(doLoad(www, url_for_filename, from_web));
+        StartCoroutine(doLoad(www, file_path, from_web));
         return www;
     }
 

@@ -17,10 +17,7 @@ public class MoreGameContext
 
         if (www.error == null)
         {
-            if(www.error == null)
-            {
-                Processjson(www.text);
-            }        
+            Processjson(www.text);
         }  
         www.Dispose();
     }

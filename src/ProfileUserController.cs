@@ -226,50 +226,42 @@ public class ProfileUserController : SerializedMonoBehaviour
         PlayerPrefs.SetInt(StringHelper.VERSION_CHECK, 15);
         if(PlayerPrefs.HasKey("USER_DATA_COIN_EXCHANGE_TIME"))
         {
-            int value1 = PlayerPrefs.GetInt("USER_DATA_COIN_EXCHANGE_TIME", 0);
-            this.SetQuantityItem(5, value1);
+            this.SetQuantityItem(5, PlayerPrefs.GetInt("USER_DATA_COIN_EXCHANGE_TIME", 0));
         }
 
         if (PlayerPrefs.HasKey("USER_DATA_MAX_STAMINA"))
         {
-            int value2 = PlayerPrefs.GetInt("USER_DATA_MAX_STAMINA", 0);
-            this.SetQuantityItem(6, value2);
+            this.SetQuantityItem(6, PlayerPrefs.GetInt("USER_DATA_MAX_STAMINA", 0));
         }
 
         if (PlayerPrefs.HasKey("USER_DATA_STAMINA_EXCHANGE_TIME"))
         {
-            int value3 = PlayerPrefs.GetInt("USER_DATA_STAMINA_EXCHANGE_TIME", 0);
-            this.SetQuantityItem(7, value3);
+            this.SetQuantityItem(7, PlayerPrefs.GetInt("USER_DATA_STAMINA_EXCHANGE_TIME", 0));
         }
 
         if (PlayerPrefs.HasKey("USER_DATA_LEVEL"))
         {
-            int value4 = PlayerPrefs.GetInt("USER_DATA_LEVEL", 0);
-            this.SetQuantityItem(8, value4);
+            this.SetQuantityItem(8, PlayerPrefs.GetInt("USER_DATA_LEVEL", 0));
         }
 
         if (PlayerPrefs.HasKey("USER_DATA_VIP_LEVEL"))
         {
-            int value5 = PlayerPrefs.GetInt("USER_DATA_VIP_LEVEL", 0);
-            this.SetQuantityItem(9, value5);
+            this.SetQuantityItem(9, PlayerPrefs.GetInt("USER_DATA_VIP_LEVEL", 0));
         }
 
         if (PlayerPrefs.HasKey("USER_DATA_PURCHASE_GEM"))
         {
-            int value6 = PlayerPrefs.GetInt("USER_DATA_PURCHASE_GEM", 0);
-            this.SetQuantityItem(10, value6);
+            this.SetQuantityItem(10, PlayerPrefs.GetInt("USER_DATA_PURCHASE_GEM", 0));
         }
 
         if (PlayerPrefs.HasKey("USER_DATA_PLAYER_EXP"))
         {
-            int value7 = PlayerPrefs.GetInt("USER_DATA_PLAYER_EXP", 0);
-            this.SetQuantityItem(11, value7);
+            this.SetQuantityItem(11, PlayerPrefs.GetInt("USER_DATA_PLAYER_EXP", 0));
         }
 
         if (PlayerPrefs.HasKey("USER_DATA_CURRENT_GROUP_DECK"))
         {
-            int value8 = PlayerPrefs.GetInt("USER_DATA_CURRENT_GROUP_DECK", 0);
-            this.SetQuantityItem(12, value8);
+            this.SetQuantityItem(12, PlayerPrefs.GetInt("USER_DATA_CURRENT_GROUP_DECK", 0));
         }
     }
 

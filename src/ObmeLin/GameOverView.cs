@@ -83,15 +83,12 @@ namespace ObmeLin
                 Debug.Log("Reward is null");
                 return;
             }
-            string numberCoin = string.Format("+ {0}", rewarder.quantityCoin);
-            txtCoin.text = numberCoin;
+            txtCoin.text = string.Format("+ {0}", rewarder.quantityCoin);
 
 
-            numberCoin = string.Format("+ {0}", rewarder.quantityExp);
-            txtExp.text = numberCoin;
+            txtExp.text = string.Format("+ {0}", rewarder.quantityExp);
 
-            numberCoin = string.Format("+ {0}", rewarder.quantityDiamond);
-            txtGem.text = numberCoin;
+            txtGem.text = string.Format("+ {0}", rewarder.quantityDiamond);
             txtGem.gameObject.SetActive(isAllowReceivedDiamond);
 
             // Every star is hidden here first, and IDoStar shows only the first numberStar of
@@ -197,19 +194,16 @@ namespace ObmeLin
         }
         void DoAnimTextBonus()
         {
-            string myText = txtCoin.text;
             // The text is re-typed to its own value with numeral scrambling, so the final numbers
             // match what SetDataWin wrote.
-            txtCoin.DOText(myText, 1, true, ScrambleMode.Numerals);
+            txtCoin.DOText(txtCoin.text, 1, true, ScrambleMode.Numerals);
 
-            myText = txtExp.text;
-            txtExp.DOText(myText, 1, true, ScrambleMode.Numerals);
+            txtExp.DOText(txtExp.text, 1, true, ScrambleMode.Numerals);
 
             // The gem line is animated only if SetDataWin left it visible.
             if (txtGem.gameObject.activeInHierarchy)
             {
-                myText = txtGem.text;
-                txtGem.DOText(myText, 1, true, ScrambleMode.Numerals);
+                txtGem.DOText(txtGem.text, 1, true, ScrambleMode.Numerals);
             }
 
         }
