@@ -37,7 +37,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void J17_Win_panel_shows_reward_stars_ad_and_lose_board()
+    public void Win_panel_shows_reward_stars_ad_and_lose_board()
     {
         GameOverView view = Win(Battle(0), 2, false);
         Assert.Equal("+ 120", TestKit.Field<Text>(view, "txtCoin").text);
@@ -58,7 +58,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void J17_Off_tutorial_buttons_show_and_ad_needs_scene_and_profile()
+    public void Off_tutorial_buttons_show_and_ad_needs_scene_and_profile()
     {
         foreach (bool sceneAllows in new[] { false, true })
         {
@@ -73,7 +73,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void J18_Next_and_retry_charge_stamina_and_reload_menu_leaves()
+    public void Next_and_retry_charge_stamina_and_reload_menu_leaves()
     {
         GameObject root = Battle(1);
         profile.SetQuantityItem(2, 6);
@@ -106,7 +106,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void J19_Mana_bar_follows_regen_and_upgrades_to_max()
+    public void Mana_bar_follows_regen_and_upgrades_to_max()
     {
         GameObject root = Battle(1);
         ManaController mana = TestKit.Find<ManaController>(root);
@@ -132,7 +132,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void J19_End_game_hides_the_upgrade_hint_for_good()
+    public void End_game_hides_the_upgrade_hint_for_good()
     {
         ManaController mana = TestKit.Find<ManaController>(Battle(1));
         EventGamePlayManager.instance.SendRequestEndGame();
@@ -141,7 +141,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void J20_Pause_stops_time_and_sliders_keep_volumes()
+    public void Pause_stops_time_and_sliders_keep_volumes()
     {
         GameObject root = Battle(1);
         PauseManager pause = TestKit.Find<PauseManager>(root);
@@ -174,7 +174,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void J21_Damage_numbers_show_rounded_in_colour_then_hide_and_reuse()
+    public void Damage_numbers_show_rounded_in_colour_then_hide_and_reuse()
     {
         UIShowTakeHpController numbers = TestKit.Find<UIShowTakeHpController>(Battle(1));
         var shown = TestKit.Field<List<ElementShowTakeHP>>(numbers, "listElementShowHP");
@@ -196,7 +196,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void J22_Tutorial_overlay_calls_and_button_closes_it()
+    public void Tutorial_overlay_calls_and_button_closes_it()
     {
         UITutorialLevel0 tut = TestKit.Find<UITutorialLevel0>(Battle(0));
         Assert.True(tut.gameObject.activeSelf);
@@ -212,7 +212,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void J23_Star_sound_by_sibling_and_reward_element_sorting_canvas()
+    public void Star_sound_by_sibling_and_reward_element_sorting_canvas()
     {
         GameObject root = Battle(1);
         GameObject[] stars = TestKit.Field<GameObject[]>(TestKit.Find<GameOverView>(root), "starListObject");
@@ -227,7 +227,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void J25_DestroyAfter_recycles_time_seconds_after_each_enable()
+    public void DestroyAfter_recycles_time_seconds_after_each_enable()
     {
         GameObject effect = TestKit.Find<DestroyAfter>(Battle(1)).gameObject;
         for (int i = 0; i < 2; i++)

@@ -8,7 +8,7 @@ using Xunit;
 public class ProfileTests
 {
     [Fact]
-    public void J9_Currencies_keys_and_notifications_persist()
+    public void Currencies_keys_and_notifications_persist()
     {
         ProfileUserController p = TestKit.Profile();
         var ids = new List<int>();
@@ -45,7 +45,7 @@ public class ProfileTests
     }
 
     [Fact]
-    public void J10_Heroes_unlock_star_skill_power_evolve_equip_persist()
+    public void Heroes_unlock_star_skill_power_evolve_equip_persist()
     {
         ProfileUserController p = TestKit.Profile();
         GameMannager.IsHasNewHero = false;
@@ -79,7 +79,7 @@ public class ProfileTests
     }
 
     [Fact]
-    public void J11_Current_crew_follows_group_and_saved_crews_persist()
+    public void Current_crew_follows_group_and_saved_crews_persist()
     {
         ProfileUserController p = TestKit.Profile();
         p.CurrentGroup = 1;
@@ -95,7 +95,7 @@ public class ProfileTests
     }
 
     [Fact]
-    public void J12_Tower_upgrades_level_up_only_when_owned()
+    public void Tower_upgrades_level_up_only_when_owned()
     {
         ProfileUserController p = TestKit.Profile();
         p.LevelUpTowerPower(5);
@@ -113,7 +113,7 @@ public class ProfileTests
     }
 
     [Fact]
-    public void J13_Campaign_stars_persist()
+    public void Campaign_stars_persist()
     {
         ProfileUserController p = TestKit.Profile();
         Assert.Equal(0, p.GetStarLevel("0"));
@@ -135,7 +135,7 @@ public class ProfileTests
     }
 
     [Fact]
-    public void J14_Stamina_regenerates_by_elapsed_spans_up_to_cap()
+    public void Stamina_regenerates_by_elapsed_spans_up_to_cap()
     {
         ProfileUserController p = TestKit.Profile();
         p.SetQuantityItem(6, 30);
@@ -150,7 +150,7 @@ public class ProfileTests
     }
 
     [Fact]
-    public void J15_Old_keys_migrate_once()
+    public void Old_keys_migrate_once()
     {
         string[] keys = { "COIN_EXCHANGE_TIME", "MAX_STAMINA", "STAMINA_EXCHANGE_TIME", "LEVEL", "VIP_LEVEL", "PURCHASE_GEM", "PLAYER_EXP", "CURRENT_GROUP_DECK" };
         Host.Reset();

@@ -10,7 +10,7 @@ public class ShopDataTests
     }
 
     [Fact]
-    public void J16_Shop_data_finds_item_drops_chapters_and_levels()
+    public void Shop_data_finds_item_drops_chapters_and_levels()
     {
         TestKit.Profile();
         ShopDataController shop = DataController.Instance.shopdataController;
@@ -27,7 +27,7 @@ public class ShopDataTests
     }
 
     [Fact]
-    public void Rules_IndexApply_is_first_complete_combo_from_star()
+    public void IndexApply_is_first_complete_combo_from_star()
     {
         Host.Reset();
         var hero = new HeroesInventory(0, (int)Rarity.COMMON);
@@ -52,7 +52,7 @@ public class ShopDataTests
     }
 
     [Fact]
-    public void Rules_HeroCrew_availability_and_membership()
+    public void HeroCrew_availability_and_membership()
     {
         Host.Reset();
         var crew = new HeroCrew();

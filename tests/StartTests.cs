@@ -58,7 +58,7 @@ public class StartTests : IDisposable
     }
 
     [Fact]
-    public void J1_First_start_initialises_services_once_and_caches_the_ads()
+    public void First_start_initialises_services_once_and_caches_the_ads()
     {
         Host.Reset();
         Proxy(true);
@@ -78,7 +78,7 @@ public class StartTests : IDisposable
     }
 
     [Fact]
-    public void J2_Analytics_sends_only_with_install_version_33()
+    public void Analytics_sends_only_with_install_version_33()
     {
         Host.Reset();
         SceneManager.LoadScene("Gem Shop");
@@ -105,7 +105,7 @@ public class StartTests : IDisposable
     }
 
     [Fact]
-    public void J3_Leaderboard_signs_in_first_and_shows_nothing_when_sign_in_fails()
+    public void Leaderboard_signs_in_first_and_shows_nothing_when_sign_in_fails()
     {
         Host.Reset();
         Context.ShowLeaderBoard();
@@ -117,7 +117,7 @@ public class StartTests : IDisposable
     }
 
     [Fact]
-    public void J4_LoadLevelAsyn_loads_the_trimmed_scene()
+    public void LoadLevelAsyn_loads_the_trimmed_scene()
     {
         Host.Reset();
         Context.LoadLevelAsyn(" Lobby ");
@@ -125,7 +125,7 @@ public class StartTests : IDisposable
     }
 
     [Fact]
-    public void J5_LoadJSON_caches_the_server_list_and_keeps_it_when_the_server_is_down()
+    public void LoadJSON_caches_the_server_list_and_keeps_it_when_the_server_is_down()
     {
         Host.Reset();
         Proxy(true);
@@ -150,7 +150,7 @@ public class StartTests : IDisposable
     }
 
     [Fact]
-    public void J6_MoreGamePanel_shows_each_promoted_game_once_and_hides_spare_slots()
+    public void MoreGamePanel_shows_each_promoted_game_once_and_hides_spare_slots()
     {
         string json = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "moregames", "apps.json"));
         Host.Reset();
@@ -164,7 +164,7 @@ public class StartTests : IDisposable
     }
 
     [Fact]
-    public void J7_AppInfoItem_loads_and_caches_its_icon_hides_on_failure_and_opens_its_store_page()
+    public void AppInfoItem_loads_and_caches_its_icon_hides_on_failure_and_opens_its_store_page()
     {
         Host.Reset();
         Proxy(true);
@@ -200,7 +200,7 @@ public class StartTests : IDisposable
     }
 
     [Fact]
-    public void J8_GemItem_shows_the_offer_and_grants_it_only_when_paid()
+    public void GemItem_shows_the_offer_and_grants_it_only_when_paid()
     {
         ProfileUserController profile = TestKit.Profile();
         InAppShop shop = Scenes.BuildShop();
@@ -237,7 +237,7 @@ public class StartTests : IDisposable
     }
 
     [Fact]
-    public void J24_Camera_moves_only_when_every_touch_is_off_the_UI_and_high_enough()
+    public void Camera_moves_only_when_every_touch_is_off_the_UI_and_high_enough()
     {
         Host.Reset();
         new GameObject("MainCamera", typeof(Camera), typeof(ProCamera2D), typeof(CameraController));
